@@ -53,10 +53,10 @@ public class NGUI_Manager : MonoBehaviour {
 		public GameObject earnButton;
 	}
 
-	public ThreeD _3d;
-	public Gameplay gameplay;
-	public Windows windows;
-	public MainMenu mainMenu;
+	public ThreeD _3d = new ThreeD();
+	public Gameplay gameplay = new Gameplay();
+	public Windows windows = new Windows();
+	public MainMenu mainMenu = new MainMenu();
 	/// <summary>
 	/// Full-screen widget that DoCameraFade shows in a colour.
 	/// </summary>

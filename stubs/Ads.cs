@@ -16,6 +16,7 @@ public static class KetchappPromo
 	/// <summary>Tells the GameObject named iOSBridge that the promo paused the game, then that it closed.</summary>
 	public static void RequestKetchappPromo()
 	{
+		Debug.Log("KetchappPromo: the promo opens and closes");
 		GameObject bridge = GameObject.Find("iOSBridge");
 		bridge.SendMessage("PauseGame", "");
 		bridge.SendMessage("UnPauseGame", "");
