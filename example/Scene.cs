@@ -23,6 +23,8 @@ public class Scene
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent;
 		go.transform.localPosition = new Vector3(x, y, z);
+		go.transform.localRotation = Quaternion.identity;
+		go.transform.localScale = Vector3.one;
 		return go;
 	}
 
