@@ -10,10 +10,10 @@ public class UIRect : MonoBehaviour
 	{
 		get
 		{
-			for (Transform node = transform.parent; node != null; node = node.parent)
-				if (node.GetComponent<UIRect>() != null)
-					return node.GetComponent<UIRect>();
-			return null;
+			UIRect rect = null;
+			for (Transform node = transform.parent; node != null && rect == null; node = node.parent)
+				rect = node.GetComponent<UIRect>();
+			return rect;
 		}
 	}
 }
@@ -91,8 +91,9 @@ public class TweenColor : UITweener
 	protected override void Sample(float factor)
 	{
 		Color value = Color.Lerp(from, to, factor);
-		if (GetComponent<UIWidget>() != null)
-			GetComponent<UIWidget>().color = value;
+		UIWidget widget = GetComponent<UIWidget>();
+		if (widget != null)
+			widget.color = value;
 		else
 			GetComponent<Renderer>().material.color = value;
 	}

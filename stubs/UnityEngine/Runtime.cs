@@ -85,7 +85,7 @@ namespace UnityEngine
 	{
 		static SystemLanguage? language;
 		static NetworkReachability? reachability;
-		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Game");
+		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "Game");
 
 		/// <summary>The language of the machine's UI culture, unless the host sets one.</summary>
 		public static SystemLanguage systemLanguage
