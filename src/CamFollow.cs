@@ -48,7 +48,7 @@ public class CamFollow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (XFollow) {
-			if(PrevX != localTranform.position.x)
+			if(PrevX != localTranform.localPosition.x)
 			{
 				// Camera movement since last frame; the layers receive its negative so they scroll
 				// the opposite way.
@@ -60,7 +60,7 @@ public class CamFollow : MonoBehaviour {
 				NGUI_Manager._instance._3d.set1.PefromOffset(-diff);
 				
 				NGUI_Manager._instance._3d.set2.PefromOffset(-diff);
-				PrevX = localTranform.position.x;
+				PrevX = localTranform.localPosition.x;
 			}
 
 			// Each frame closes about smoothDeltaTime*3.5 of the gap, e.g. 0.016*3.5 ≈ 5.6%,

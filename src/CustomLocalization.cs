@@ -77,7 +77,7 @@ public class CustomLocalization : MonoBehaviour
 			
 		} else if (Application.systemLanguage == SystemLanguage.Vietnamese) {
 			
-			Localization.language = "Vietnamese ";
+			Localization.language = "Vietnamese";
 			
 		} else {
 				

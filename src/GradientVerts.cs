@@ -123,6 +123,11 @@ public class GradientVerts : MonoBehaviour
         colors[10] = front.uppearRight;
         colors[11] = front.uppearLeft;
 
+        colors[0] = back.downRight;
+        colors[1] = back.downLeft;
+        colors[2] = back.uppearRight;
+        colors[3] = back.uppearLeft;
+
         // The array length must equal the vertex count or the assignment is rejected.
         msh.colors = colors;
     }

@@ -128,7 +128,7 @@ public class HoleManager : MonoBehaviour {
 
 		int target = randomList [SectionOffSet];
 
-		StartCoroutine(GeneateSectionSequel (target));
+		StartCoroutine("GeneateSectionSequel", target);
 
 
 	}

@@ -72,7 +72,7 @@ public class NGUI_Manager : MonoBehaviour {
 	/// </summary>
 	public void DoCameraFade(float fadeIn, Color color, float hold, float fadeOut)
 	{
-		StopCoroutine("CameraFade");
+		StopAllCoroutines();
 		StartCoroutine(CameraFade(fadeIn, color, hold, fadeOut));
 	}
 

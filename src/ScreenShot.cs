@@ -102,7 +102,7 @@ public class ScreenShot : MonoBehaviour
 			int texH = texturesize;
 			int texX = 0;
 			int texY = 0;
-			customCharacterTexture2d = null;
+			Destroy (customCharacterTexture2d);
 			customCharacterTexture2d = new Texture2D (texW, texH, TextureFormat.RGB24, false);
 			customCharacterTexture2d.ReadPixels (new Rect (texX, texY, texW, texH), 0, 0);
 			customCharacterTexture2d.Apply ();
@@ -140,6 +140,7 @@ public class ScreenShot : MonoBehaviour
 
 			// writing to a file in C#
 			System.IO.File.WriteAllBytes (strFilePath_, imageBytes);
+			Destroy (tex);
 
 			isRead = false;
 		} else if (ScreenShot.isCustomCharacterRead) {
@@ -152,7 +153,7 @@ public class ScreenShot : MonoBehaviour
 			int texX = (int)(Screen.width / 2 - texW / 2);
 			int texY = (int)(Screen.height - texH - texH*0.3f );
 
-			customCharacterTexture2d = null;
+			Destroy (customCharacterTexture2d);
 			customCharacterTexture2d = new Texture2D (texW, texH, TextureFormat.RGB24, false);
 			customCharacterTexture2d.ReadPixels (new Rect (texX, texY, texW, texH), 0, 0);
 			customCharacterTexture2d.Apply ();

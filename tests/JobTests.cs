@@ -26,6 +26,9 @@ public class JobTests : GameTest
 		Load();
 		CultureInfo.CurrentUICulture = culture;
 		Assert.Equal("French", Localization.language);
+		Application.systemLanguage = SystemLanguage.Vietnamese;
+		Load();
+		Assert.Equal("Vietnamese", Localization.language);
 	}
 
 	[Fact]
@@ -211,7 +214,7 @@ public class JobTests : GameTest
 		Assert.Equal(24, colors.Length);
 		Assert.Equal(Color.black, colors[4]);
 		Assert.Equal(Color.white, colors[23]);
-		Assert.Equal(Color.clear, colors[0]);
+		Assert.Equal(Color.white, colors[0]);
 		Run(0.1f);
 		Assert.Equal(new Color[] { Color.white, Color.white, Color.white, Color.white }, ngui._3d.set1.GetComponent<MeshFilter>().mesh.colors);
 		Assert.Equal((Color)new Color32(246, 72, 147, 255), vertUpdate.shapeColors[1]);

@@ -232,10 +232,11 @@ public class RuleTests : GameTest
 		g.bottom.uppearRight = C(12); g.bottom.downLeft = C(13); g.bottom.uppearLeft = C(14); g.bottom.downRight = C(15);
 		g.left.downLeft = C(16); g.left.uppearRight = C(17); g.left.downRight = C(18); g.left.uppearLeft = C(19);
 		g.right.downLeft = C(20); g.right.uppearRight = C(21); g.right.downRight = C(22); g.right.uppearLeft = C(23);
+		g.back.downRight = C(0); g.back.downLeft = C(1); g.back.uppearRight = C(2); g.back.uppearLeft = C(3);
 		g.DoApply();
 		Color[] colors = cube.GetComponent<MeshFilter>().mesh.colors;
 		for (int i = 0; i < 24; i++)
-			Assert.Equal(i < 4 ? Color.clear : C(i), colors[i]);
+			Assert.Equal(C(i), colors[i]);
 	}
 
 	static Color C(int i) { return new Color(i / 32f, 0, 0, 1); }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -42,7 +43,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Destroys the object at the end of the frame.</summary>
-		public static void Destroy(Object obj) { Engine.destroyQueue.Add(obj); }
+		public static void Destroy(Object obj) { if ((object)obj != null) Engine.destroyQueue.Add(obj); }
 
 		public static void DontDestroyOnLoad(Object obj) { Engine.kept.Add(obj as GameObject ?? ((Component)obj).gameObject); }
 	}
@@ -242,9 +243,21 @@ namespace UnityEngine
 			Engine.Resume(new Engine.Routine { owner = this, steps = routine });
 		}
 
+		/// <summary>Starts the named routine with one argument; only this form can be stopped by name.</summary>
+		public void StartCoroutine(string methodName, object value)
+		{
+			IEnumerator steps = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, new[] { value });
+			Engine.Resume(new Engine.Routine { owner = this, method = methodName, steps = steps });
+		}
+
 		public void StopCoroutine(string methodName)
 		{
-			Engine.routines.RemoveAll(r => r.owner == this && r.steps != null && r.steps.GetType().Name.StartsWith("<" + methodName + ">"));
+			Engine.routines.RemoveAll(r => r.owner == this && r.steps != null && r.method == methodName);
+		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.routines.RemoveAll(r => r.owner == this && r.steps != null);
 		}
 	}
 
