@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -246,8 +245,7 @@ namespace UnityEngine
 		/// <summary>Starts the named routine with one argument; only this form can be stopped by name.</summary>
 		public void StartCoroutine(string methodName, object value)
 		{
-			IEnumerator steps = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, new[] { value });
-			Engine.Resume(new Engine.Routine { owner = this, method = methodName, steps = steps });
+			Engine.Resume(new Engine.Routine { owner = this, method = methodName, steps = (IEnumerator)Engine.Call(this, methodName, value) });
 		}
 
 		public void StopCoroutine(string methodName)
