@@ -353,10 +353,10 @@ public class Player : MonoBehaviour {
             {
                 // Holding steers toward -45°, releasing steers toward -135°. A Lerp with a
                 // per-frame t gives an exponential approach that depends on frame rate.
-                locelTransferm.rotation = Quaternion.Lerp(locelTransferm.rotation, Quaternion.Euler(0, 0, -45), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * 1f * rotationIncreaserFactor);
+                locelTransferm.rotation = Quaternion.Lerp(locelTransferm.rotation, Quaternion.Euler(0, 0, -45), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * rotationIncreaserFactor);
             }
             else
-                locelTransferm.rotation = Quaternion.Lerp(locelTransferm.rotation, Quaternion.Euler(0, 0, -135), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * 1f * rotationIncreaserFactor);
+                locelTransferm.rotation = Quaternion.Lerp(locelTransferm.rotation, Quaternion.Euler(0, 0, -135), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * rotationIncreaserFactor);
 
             // Dividing by cos(z+90°) keeps horizontal speed the same at any tilt. At -45° (z=315)
             // cos is 0.707, so speed goes up by 1.414. Tilt stays between -45° and -135°, so the

@@ -62,9 +62,6 @@ public class Ring : MonoBehaviour
 	/// </summary>
 	void RandomScale(){
 		ts.enabled = false;
-		int rand = 0;
-
-		rand = 2;
 
 		localTransferm.localScale = new Vector3(smallScale * GlobalScale, smallScale * GlobalScale, smallScale * GlobalScale);
 		type = 3;

@@ -11,7 +11,6 @@ public class Rotate : MonoBehaviour {
 
         Debug.Log(transform.eulerAngles);
 
-        var RotationSpeed = this.RotationSpeed;
         Vector3 Rotation = transform.eulerAngles;
 
         // Mouse Y is negated so moving the mouse up tilts the view upward.

@@ -69,13 +69,6 @@ public class ScreenShot : MonoBehaviour
 			}
 
 			if (isDesired) {
-				Texture2D tex;
-
-				int scale = 1;
-
-				tex = null;
-
-				tex = new Texture2D (Screen.width / scale, Screen.height / scale, TextureFormat.RGB24, false);
 				UnityEngine.Application.CaptureScreenshot (System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + i.ToString () + ".png"));
 				string strFilePath_ = System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + i.ToString () + ".png");
 				UnityEngine.Debug.Log (strFilePath_);
@@ -92,12 +85,11 @@ public class ScreenShot : MonoBehaviour
 
 			int myheight = Screen.height;
 			int mywidth = Screen.width;
-			float aspect = myheight * 1.0f / (mywidth * 1.0f);
-			int scale = 1;
+			float aspect = (float)myheight / mywidth;
 			Debug.Log ("aspect is " + aspect);
 			// This crops a square with sides of 56.4% of screen height from the bottom-left
 			// corner, where ReadPixels starts. At a height of 1920 the square is 1082 px.
-			int texturesize = ((int)(Screen.height * 0.564f));
+			int texturesize = (int)(Screen.height * 0.564f);
 			int texW = texturesize;
 			int texH = texturesize;
 			int texX = 0;
@@ -124,13 +116,7 @@ public class ScreenShot : MonoBehaviour
 			// The counter goes up so each full-screen capture gets a new file name with the screen
 			// height in front.
 			i++;
-			Texture2D tex;
-
-			int scale = 1;
-
-			tex = null;
-
-			tex = new Texture2D (Screen.width / scale, Screen.height / scale, TextureFormat.RGB24, false);
+			Texture2D tex = new Texture2D (Screen.width, Screen.height, TextureFormat.RGB24, false);
 			tex.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0);
 			tex.Apply ();
 			imageBytes = tex.EncodeToPNG ();
@@ -145,12 +131,11 @@ public class ScreenShot : MonoBehaviour
 			isRead = false;
 		} else if (ScreenShot.isCustomCharacterRead) {
 
-			int scale = 1;
-			int texW = (int)(Screen.width * 1);
+			int texW = Screen.width;
 			int texH = (int)(Screen.height * 0.6);
 			// The crop is full width and 60% of the height, with its bottom edge 1.3 crop heights
 			// below the top. At a height of 1000, texH is 600 and texY is 220.
-			int texX = (int)(Screen.width / 2 - texW / 2);
+			int texX = Screen.width / 2 - texW / 2;
 			int texY = (int)(Screen.height - texH - texH*0.3f );
 
 			Destroy (customCharacterTexture2d);

@@ -40,14 +40,12 @@ public class iOSBridge : MonoBehaviour {
     /// </summary>
     public static string GetLanguage()
     {
-        string language = string.Empty;
-        return language;
+        return string.Empty;
     }
 
     public static string HelloWorldString()
     {
-        string hello = string.Empty;
-        return hello;
+        return string.Empty;
     }
     #endregion
 }
