@@ -361,7 +361,7 @@ public class Player : MonoBehaviour {
             // Dividing by cos(z+90°) keeps horizontal speed the same at any tilt. At -45° (z=315)
             // cos is 0.707, so speed goes up by 1.414. Tilt stays between -45° and -135°, so the
             // cosine never reaches zero.
-            speedFactor = Mathf.Cos(0.0174533f * Mathf.Abs(90 + locelTransferm.rotation.eulerAngles.z));
+            speedFactor = Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(90 + locelTransferm.rotation.eulerAngles.z));
             speedFactor = 1 / speedFactor;
             locelTransferm.Translate(Vector3.up * 3.4f * speedFactor * Time.smoothDeltaTime * GlobalSpeedFactor * 1.1f * GlobalSpeed, Space.Self);
         }

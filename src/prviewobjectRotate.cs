@@ -10,6 +10,6 @@ public class prviewobjectRotate : MonoBehaviour {
     }
     void Update()
     {
-        transform.Rotate(new Vector3(1, 0, 0), Space.Self);
+        transform.Rotate(Vector3.right, Space.Self);
     }
 }
