@@ -6,7 +6,7 @@ public class CamFollow : MonoBehaviour {
 	float Zdiff, Ydiff;
 	float Xdiff;
 	public static Vector3 initialCamPos;
-	private Transform localTranform;
+	private Transform localTransform;
 
 	public bool XFollow;
 	public bool YFollow;
@@ -22,12 +22,12 @@ public class CamFollow : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		initialCamPos = transform.localPosition;
-		localTranform = transform;
+		localTransform = transform;
 		if (XFollow) {
 			// Keeps the starting horizontal offset so the player stays at the same screen
 			// position.
 			Xdiff = transform.position.x - Player.transform.position.x;
-			PrevX  = localTranform.localPosition.x;
+			PrevX  = localTransform.localPosition.x;
 
 		}
 	}
@@ -41,18 +41,18 @@ public class CamFollow : MonoBehaviour {
 	{
 		if (XFollow) {
 			Xdiff = transform.position.x - Player.transform.position.x;
-			PrevX  = localTranform.localPosition.x;
+			PrevX  = localTransform.localPosition.x;
 		}
 		
 	}
 	// Update is called once per frame
 	void Update () {
 		if (XFollow) {
-			if(PrevX != localTranform.localPosition.x)
+			if(PrevX != localTransform.localPosition.x)
 			{
 				// Camera movement since last frame; the layers receive its negative so they scroll
 				// the opposite way.
-				diff =   localTranform.localPosition.x - PrevX;
+				diff =   localTransform.localPosition.x - PrevX;
 				// Requires NGUI_Manager._instance and its four sets to exist.
 				NGUI_Manager._instance._3d.Par_set1.PefromOffset(-diff);
 				NGUI_Manager._instance._3d.Par_set2.PefromOffset(-diff);
@@ -60,12 +60,12 @@ public class CamFollow : MonoBehaviour {
 				NGUI_Manager._instance._3d.set1.PefromOffset(-diff);
 				
 				NGUI_Manager._instance._3d.set2.PefromOffset(-diff);
-				PrevX = localTranform.localPosition.x;
+				PrevX = localTransform.localPosition.x;
 			}
 
 			// Each frame closes about smoothDeltaTime*3.5 of the gap, e.g. 0.016*3.5 ≈ 5.6%,
 			// giving an eased follow.
-			localTranform.position = Vector3.Lerp(localTranform.position,new Vector3(Player.transform.position.x+Xdiff,localTranform.position.y,localTranform.position.z),Time.smoothDeltaTime*3.5f);
+			localTransform.position = Vector3.Lerp(localTransform.position,new Vector3(Player.transform.position.x+Xdiff,localTransform.position.y,localTransform.position.z),Time.smoothDeltaTime*3.5f);
 
 		}
 		

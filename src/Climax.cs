@@ -5,7 +5,7 @@ public class Climax : MonoBehaviour {
 
 
 
-	private Transform localtrasnferm;
+	private Transform localTransform;
 	public static bool doClimax = false;
 	public bool isClimax = false;
 	
@@ -13,7 +13,7 @@ public class Climax : MonoBehaviour {
 	private float timer;
 	void Start () {
 	
-		localtrasnferm = transform;
+		localTransform = transform;
 	}
 
 	public void MakeClimax()
@@ -25,7 +25,7 @@ public class Climax : MonoBehaviour {
 		if(ts.enabled)
 			return;
 
-		localtrasnferm.localScale = Vector3.one;
+		localTransform.localScale = Vector3.one;
 		timer = 0;
 
 		NGUI_Manager._instance.DoCameraFade (0.28f, Color.white, 0.0f, 0.75f);
@@ -43,7 +43,7 @@ public class Climax : MonoBehaviour {
 
 	void DealySend()
 	{
-		localtrasnferm.localScale = Vector3.one;
+		localTransform.localScale = Vector3.one;
 		GameLogic._instance.GiveUnlockRandom();
 		ts.enabled  = false;
 	

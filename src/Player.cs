@@ -41,14 +41,14 @@ public class Player : MonoBehaviour {
 
     public static int ringEffectIndex;
 
-	Transform locelTransferm;
+	Transform localTransform;
 
     public GameObject[] expandEffect;
     public static int expandIndex;
 
 	void Start () {
         NGUI_Manager._instance._3d.trailParticleSys.Stop();
-		locelTransferm = transform;
+		localTransform = transform;
 		initialPos = transform.localPosition;
 	}
 
@@ -66,12 +66,12 @@ public class Player : MonoBehaviour {
 
     public void Trigger_Ring_Point(GameObject col, bool isPerfect)
     {
-        Ring temp = col.GetComponent<Ring>();
-        if (temp.isTaken)
+        Ring ring = col.GetComponent<Ring>();
+        if (ring.isTaken)
             return;
 
-        float yOffset = Mathf.Abs(locelTransferm.position.y - col.transform.position.y);
-        temp.isTaken = true;
+        float yOffset = Mathf.Abs(localTransform.position.y - col.transform.position.y);
+        ring.isTaken = true;
 
         // A perfect pass needs the FakeRng trigger and a vertical offset below Set_Speed2/100
         // world units. For example, 20 gives 0.2.
@@ -95,8 +95,8 @@ public class Player : MonoBehaviour {
 
             if(!GameData.isOptimize_RingExpandEffect)
             {
-                GameObject test = expandEffect[expandIndex];
-                RingParticle ringPart = test.GetComponent<RingParticle>();
+                GameObject effect = expandEffect[expandIndex];
+                RingParticle ringPart = effect.GetComponent<RingParticle>();
                 expandIndex++;
                 // Effects are reused in round-robin order from a fixed pool.
                 if (expandIndex == expandEffect.Length)
@@ -112,14 +112,14 @@ public class Player : MonoBehaviour {
                     // A full streak adds 3 to the count, which makes a bigger ring, and steps
                     // through RingColors in a cycle.
                     expandMultiplier = 6.1953f * (bonusSequence + 3 - 1) / GameData.targetBonusSequence;
-                    Color temp2 = RDGlobal.Color_DarkenLight(GameData.RingColors[ringEffectIndex],1.5f);
-                    particleTC.from.r = temp2.r;
-                    particleTC.from.g = temp2.g;
-                    particleTC.from.b = temp2.b;
+                    Color effectColor = RDGlobal.Color_DarkenLight(GameData.RingColors[ringEffectIndex],1.5f);
+                    particleTC.from.r = effectColor.r;
+                    particleTC.from.g = effectColor.g;
+                    particleTC.from.b = effectColor.b;
 
-                    particleTC.to.r = temp2.r;
-                    particleTC.to.g = temp2.g;
-                    particleTC.to.b = temp2.b;
+                    particleTC.to.r = effectColor.r;
+                    particleTC.to.g = effectColor.g;
+                    particleTC.to.b = effectColor.b;
                     particleTC.to.a = 0.2509804f;
                     particleTC.duration = 0.8f - durationN;
                     particleTC.ResetToBeginning();
@@ -145,19 +145,19 @@ public class Player : MonoBehaviour {
                 particleTS.PlayForward();
                 // Parented to the ring so the effect moves with it. The local transform is set
                 // after parenting so it is relative to the ring.
-                test.transform.parent = col.transform;
+                effect.transform.parent = col.transform;
 
-                test.transform.localRotation = Quaternion.Euler(0, -180, 0);
-                test.transform.localPosition = new Vector3(0, 0, -0.372f);
+                effect.transform.localRotation = Quaternion.Euler(0, -180, 0);
+                effect.transform.localPosition = new Vector3(0, 0, -0.372f);
 
-                test.transform.localScale = new Vector3(2.80497f, 2.80497f, 2.80497f);
+                effect.transform.localScale = new Vector3(2.80497f, 2.80497f, 2.80497f);
             }
-			temp.PlayExpandEffect(false);
+			ring.PlayExpandEffect(false);
            
 		}
 		else
 		{
-			temp.PlayExpandEffect(true);
+			ring.PlayExpandEffect(true);
             bonusParticle.SetActive(false);
 			bonusSequence = 0;
 		}
@@ -265,9 +265,9 @@ public class Player : MonoBehaviour {
         {
             GameData.coinCount++;
             NGUI_Manager._instance.CoinUpdate();
-            GameObject temp = Instantiate(NGUI_Manager._instance._3d.coinParticle) as GameObject;
-            temp.transform.position = transform.position;
-            temp.transform.rotation = Quaternion.identity;
+            GameObject particle = Instantiate(NGUI_Manager._instance._3d.coinParticle) as GameObject;
+            particle.transform.position = transform.position;
+            particle.transform.rotation = Quaternion.identity;
             AudioManager._instance.Play_Effect_CoinEffect();
             col.gameObject.SetActive(false);
         }
@@ -353,17 +353,17 @@ public class Player : MonoBehaviour {
             {
                 // Holding steers toward -45°, releasing steers toward -135°. A Lerp with a
                 // per-frame t gives an exponential approach that depends on frame rate.
-                locelTransferm.rotation = Quaternion.Lerp(locelTransferm.rotation, Quaternion.Euler(0, 0, -45), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * rotationIncreaserFactor);
+                localTransform.rotation = Quaternion.Lerp(localTransform.rotation, Quaternion.Euler(0, 0, -45), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * rotationIncreaserFactor);
             }
             else
-                locelTransferm.rotation = Quaternion.Lerp(locelTransferm.rotation, Quaternion.Euler(0, 0, -135), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * rotationIncreaserFactor);
+                localTransform.rotation = Quaternion.Lerp(localTransform.rotation, Quaternion.Euler(0, 0, -135), Time.smoothDeltaTime * rotSpeed * GlobalSpeedFactor * GlobalSpeed * rotationIncreaserFactor);
 
             // Dividing by cos(z+90°) keeps horizontal speed the same at any tilt. At -45° (z=315)
             // cos is 0.707, so speed goes up by 1.414. Tilt stays between -45° and -135°, so the
             // cosine never reaches zero.
-            speedFactor = Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(90 + locelTransferm.rotation.eulerAngles.z));
+            speedFactor = Mathf.Cos(Mathf.Deg2Rad * Mathf.Abs(90 + localTransform.rotation.eulerAngles.z));
             speedFactor = 1 / speedFactor;
-            locelTransferm.Translate(Vector3.up * 3.4f * speedFactor * Time.smoothDeltaTime * GlobalSpeedFactor * 1.1f * GlobalSpeed, Space.Self);
+            localTransform.Translate(Vector3.up * 3.4f * speedFactor * Time.smoothDeltaTime * GlobalSpeedFactor * 1.1f * GlobalSpeed, Space.Self);
         }
 	}
 }

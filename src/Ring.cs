@@ -21,7 +21,7 @@ public class Ring : MonoBehaviour
 
     public BoxCollider trackCollider;
 
-    Transform localTransferm;
+    Transform localTransform;
 
     [HideInInspector] public bool isTaken;
 
@@ -35,7 +35,7 @@ public class Ring : MonoBehaviour
     {
         ringRender = Render.GetComponent<Renderer>();
         ts = GetComponent<TweenScale>();
-        localTransferm = transform;
+        localTransform = transform;
     }
 
     public void DoOpitimizeSetting()
@@ -63,7 +63,7 @@ public class Ring : MonoBehaviour
 	void RandomScale(){
 		ts.enabled = false;
 
-		localTransferm.localScale = new Vector3(smallScale * GlobalScale, smallScale * GlobalScale, smallScale * GlobalScale);
+		localTransform.localScale = new Vector3(smallScale * GlobalScale, smallScale * GlobalScale, smallScale * GlobalScale);
 		type = 3;
 	}
 

@@ -12,11 +12,11 @@ public class RoundPath : MonoBehaviour {
     public float radiusA = 5;
     public float radiusB = 10;
 
-    private Transform localtrasnferm;
+    private Transform localTransform;
 	// Use this for initialization
     void Start()
     {
-        localtrasnferm = transform;
+        localTransform = transform;
     }
 	void Update () {
 
@@ -27,6 +27,6 @@ public class RoundPath : MonoBehaviour {
         // radiusA sets the X half-axis and radiusB the Y half-axis.
         var offsetA = radiusA * Mathf.Cos(angle);
         var offsetB = radiusB * Mathf.Sin(angle);
-        localtrasnferm.localPosition = center + new Vector3(offsetA, offsetB, 0);
+        localTransform.localPosition = center + new Vector3(offsetA, offsetB, 0);
 	}
 }
