@@ -25,12 +25,12 @@ public class ScreenShot : MonoBehaviour
 	public static _CustomReadcomplete customreadComplete;
 
 	public delegate void _CustomCharacterReadcomplete();
-	public static _CustomReadcomplete customcharacterreadComplete;
+	public static _CustomCharacterReadcomplete customcharacterreadComplete;
 
 	public delegate void _ScoreReadcomplete();
 	public static _ScoreReadcomplete scoreReadcomplete;
 
-	public static int i = 1;
+	public static int screenshotNumber = 1;
 	public static int charNumber = 0;
 	/// <summary>
 	/// Cube indices for which the editor sweep saves a screenshot; each is compared with charNumber
@@ -60,7 +60,7 @@ public class ScreenShot : MonoBehaviour
 
 			NGUI_Manager._instance._3d.Cubes [ScreenShot.charNumber].SetActive (true);
 
-			i++;
+			screenshotNumber++;
 			bool isDesired = false;
 			for(int j = 0;j<desireArray.Length;j++){
 				if (desireArray [j] == charNumber - 1) {
@@ -69,8 +69,8 @@ public class ScreenShot : MonoBehaviour
 			}
 
 			if (isDesired) {
-				UnityEngine.Application.CaptureScreenshot (System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + i.ToString () + ".png"));
-				string strFilePath_ = System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + i.ToString () + ".png");
+				UnityEngine.Application.CaptureScreenshot (System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + screenshotNumber.ToString () + ".png"));
+				string strFilePath_ = System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + screenshotNumber.ToString () + ".png");
 				UnityEngine.Debug.Log (strFilePath_);
 			}
 			charNumber++;
@@ -102,7 +102,7 @@ public class ScreenShot : MonoBehaviour
 			iScoreRead = false;
 			imageBytes = customCharacterTexture2d.EncodeToPNG ();
 
-			string strFilePath_ = System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, "Screenshot" + i.ToString () + ".png");
+			string strFilePath_ = System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, "Screenshot" + screenshotNumber.ToString () + ".png");
 			UnityEngine.Debug.Log (strFilePath_);
 
 			// writing to a file in C#
@@ -115,13 +115,13 @@ public class ScreenShot : MonoBehaviour
 			
 			// The counter goes up so each full-screen capture gets a new file name with the screen
 			// height in front.
-			i++;
+			screenshotNumber++;
 			Texture2D tex = new Texture2D (Screen.width, Screen.height, TextureFormat.RGB24, false);
 			tex.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0);
 			tex.Apply ();
 			imageBytes = tex.EncodeToPNG ();
 
-			string strFilePath_ = System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + i.ToString () + ".png");
+			string strFilePath_ = System.IO.Path.Combine (UnityEngine.Application.persistentDataPath, Screen.height.ToString () + "Screenshot" + screenshotNumber.ToString () + ".png");
 			UnityEngine.Debug.Log (strFilePath_);
 
 			// writing to a file in C#
